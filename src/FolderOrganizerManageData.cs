@@ -1,0 +1,390 @@
+using System;
+using System.CodeDom.Compiler;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.Globalization;
+using System.IO;
+using System.Resources;
+using System.Runtime.CompilerServices;
+using System.Runtime.Versioning;
+using System.Security.Principal;
+using System.Text;
+using System.Windows.Forms;
+using IWshRuntimeLibrary;
+using SHDocVw;
+
+public sealed partial class FolderItem
+{
+    public int Id;
+
+    public int ParentId;
+
+    public string Name;
+
+    public string Path;
+
+    public int Flags;
+
+    public bool IsHidden;
+
+    public ShellFolderKinds.FolderKind Kind;
+
+    public ShellFolderKinds.SortOrder Style;
+
+    public ShellFolderKinds.DisplayMode Mode;
+
+    public DriveInfo Drive;
+
+    private FolderItem parentNode;
+
+    public int IconIndex = -1;
+
+    public FolderItem(int generalIndex)
+    {
+        Id = generalIndex;
+        ParentId = -1;
+        Mode = ShellFolderKinds.DisplayMode.Default;
+        parentNode = null;
+        Drive = null;
+        Style = ShellFolderKinds.SortOrder.None;
+        Flags = 0;
+    }
+
+    public FolderItem(int generalIndex, FolderItem parentNode) : this(generalIndex)
+    {
+        this.parentNode = parentNode;
+        if (parentNode != null)
+        {
+            ParentId = this.parentNode.Id;
+        }
+    }
+
+    public FolderItem(int generalIndex, string nodeTitle, string targetPath) : this(generalIndex)
+    {
+        Kind = ShellFolderKinds.FolderKind.SHORTCUT;
+        Name = nodeTitle;
+        Path = targetPath;
+    }
+
+    public FolderItem(int generalIndex, string nodeTitle, string targetPath, int iconIndex) : this(generalIndex)
+    {
+        Kind = ShellFolderKinds.FolderKind.SHORTCUT;
+        Name = nodeTitle;
+        Path = targetPath;
+        IconIndex = iconIndex;
+    }
+
+    public FolderItem(int generalIndex, ShellFolderKinds.FolderKind nodeType, ShellFolderKinds.ItemOption itemOption) : this(generalIndex, nodeType)
+    {
+        Flags = (int)itemOption;
+    }
+
+    public FolderItem(int generalIndex, ShellFolderKinds.FolderKind nodeType) : this(generalIndex)
+    {
+        Kind = nodeType;
+        switch (Kind)
+        {
+        case ShellFolderKinds.FolderKind.RECENT_FOLDERS:
+            Name = ResourceLookup.GetString(522515503);
+            return;
+        case ShellFolderKinds.FolderKind.LINKS_FOLDERS:
+            Name = ResourceLookup.GetString(522515512);
+            return;
+        case ShellFolderKinds.FolderKind.DESKTOP_FOLDERS:
+            Name = ResourceLookup.GetString(522515476);
+            return;
+        case ShellFolderKinds.FolderKind.MY_DOCUMENTS_FOLDERS:
+            Name = ResourceLookup.GetString(522515950);
+            return;
+        case ShellFolderKinds.FolderKind.SYSTEM_FOLDERS:
+            Name = ResourceLookup.GetString(522515910);
+            return;
+        case ShellFolderKinds.FolderKind.DRIVES:
+            Name = ResourceLookup.GetString(522515923);
+            return;
+        case ShellFolderKinds.FolderKind.SETTINGS:
+            Name = ResourceLookup.GetString(522515876);
+            return;
+        case ShellFolderKinds.FolderKind.ABOUT:
+            Name = ResourceLookup.GetString(522515895);
+            return;
+        case ShellFolderKinds.FolderKind.EXIT:
+            Name = ResourceLookup.GetString(522515848);
+            return;
+        case ShellFolderKinds.FolderKind.SEPARATOR:
+            Name = ResourceLookup.GetString(522515871);
+            return;
+        case ShellFolderKinds.FolderKind.ORGANIZE_FOLDERS:
+            Name = ResourceLookup.GetString(522515815);
+            return;
+        case ShellFolderKinds.FolderKind.PERSONAL_FOLDERS:
+            Name = ResourceLookup.GetString(522515838);
+            return;
+        default:
+            Name = ResourceLookup.GetString(522515785);
+            return;
+        }
+    }
+
+    public FolderItem(int generalIndex, ShellFolderKinds.FolderKind nodeType, FolderItem parentNode) : this(generalIndex, nodeType)
+    {
+        SetParentNode(parentNode);
+    }
+}
+[GeneratedCode("System.Resources.Tools.StronglyTypedResourceBuilder", "2.0.0.0")]
+[DebuggerNonUserCode]
+internal sealed class StringResources
+{
+    private static ResourceManager resMan;
+
+    private static CultureInfo resCulture;
+
+    internal StringResources()
+    {
+    }
+}
+public sealed class FolderCollector
+{
+    private AppState formInstance;
+
+    private WshShellClass wshRegMgr;
+
+    private ShellWindows sw;
+
+    private FolderItem objMyDocsNode;
+
+    private FolderItem systemFolderNode;
+
+    private static Comparison<SortableItem> compareRegDisplayName;
+
+    private static Comparison<SortableItem> compareRegDateModified;
+
+    private static Comparison<SortableItem> compareRegDateCreated;
+
+    private static Comparison<SortableItem> compareRegUserAccount;
+
+    private List<FolderItem> systemFolderRoot = new List<FolderItem>();
+
+    private List<FolderItem> myDocumentsRoot = new List<FolderItem>();
+
+    private List<FolderItem> settingsRoot = new List<FolderItem>();
+
+    public FolderCollector(AppState formInstance)
+    {
+        this.formInstance = formInstance;
+    }
+}
+public sealed class FolderBuilder
+{
+    private AppState formInstance;
+
+    private FolderItem parentNode;
+
+    private List<FolderItem> systemFolderRootRef = new List<FolderItem>();
+
+    public FolderBuilder(AppState formInstance)
+    {
+        this.formInstance = formInstance;
+    }
+
+    public FolderItem GetCurrentFolder()
+    {
+        return parentNode;
+    }
+
+    public void SetCurrentFolder(FolderItem parentNode)
+    {
+        this.parentNode = parentNode;
+    }
+
+    public List<FolderItem> GetSystemFolders()
+    {
+        return systemFolderRootRef;
+    }
+
+    public void BuildDefaultFolders()
+    {
+        AddFolder(ResourceLookup.GetString(522506946), Environment.SpecialFolder.MyPictures, parentNode);
+        AddFolder(ResourceLookup.GetString(522506960), Environment.SpecialFolder.MyMusic, parentNode);
+        AddFolderRelative(ResourceLookup.GetString(522506915), ResourceLookup.GetString(522513630), parentNode);
+        AddSeparator(parentNode);
+        AddFolderRelative(ResourceLookup.GetString(522506931), GetSpecialFolderPath(Environment.SpecialFolder.Personal), ResourceLookup.GetString(522506931), parentNode);
+        AddFolderRelative(ResourceLookup.GetString(522506937), GetSpecialFolderPath(Environment.SpecialFolder.Personal), ResourceLookup.GetString(522506937), parentNode);
+        AddFolderRelative(ResourceLookup.GetString(522506889), ResourceLookup.GetString(522506889), parentNode);
+        AddFolderRelative(ResourceLookup.GetString(522506907), ResourceLookup.GetString(522506907), parentNode);
+        AddFolderRelative(ResourceLookup.GetString(522506858), GetSpecialFolderPath(Environment.SpecialFolder.Personal), ResourceLookup.GetString(522506858), parentNode);
+        AddFolderRelative(ResourceLookup.GetString(522506826), GetSpecialFolderPath(Environment.SpecialFolder.Personal), ResourceLookup.GetString(522506826), parentNode);
+        AddFolderRelative(ResourceLookup.GetString(522506798), GetSpecialFolderPath(Environment.SpecialFolder.Personal), ResourceLookup.GetString(522506798), parentNode);
+        AddFolderRelative(ResourceLookup.GetString(522506764), GetSpecialFolderPath(Environment.SpecialFolder.Personal), ResourceLookup.GetString(522506764), parentNode);
+        AddFolderRelative(ResourceLookup.GetString(522507242), GetSpecialFolderPath(Environment.SpecialFolder.Personal), ResourceLookup.GetString(522507242), parentNode);
+        AddFolderRelative(ResourceLookup.GetString(522507208), GetSpecialFolderPath(Environment.SpecialFolder.Personal), ResourceLookup.GetString(522507208), parentNode);
+        AddFolderRelative(ResourceLookup.GetString(522507190), GetSpecialFolderPath(Environment.SpecialFolder.Personal), ResourceLookup.GetString(522507190), parentNode);
+        AddFolderRelative(ResourceLookup.GetString(522507883), ResourceLookup.GetString(522507883), parentNode);
+        AddFolderRelative(ResourceLookup.GetString(522507156), ResourceLookup.GetString(522507156), parentNode);
+        AddFolder(ResourceLookup.GetString(522507111), Environment.SpecialFolder.Favorites, parentNode);
+        AddFolder(ResourceLookup.GetString(522511238), Environment.SpecialFolder.Recent, parentNode);
+        AddFolder(ResourceLookup.GetString(522507127), Environment.SpecialFolder.Startup, parentNode);
+        AddFolder(ResourceLookup.GetString(522507129), Environment.SpecialFolder.SendTo, parentNode);
+        AddFolderRelative(ResourceLookup.GetString(522507083), ResourceLookup.GetString(522507083), parentNode);
+        AddSeparator(parentNode);
+        AddFolder(ResourceLookup.GetString(522507098), Environment.SpecialFolder.StartMenu, parentNode);
+        AddFolder(ResourceLookup.GetString(522507051), Environment.SpecialFolder.ProgramFiles, parentNode);
+        AddFolderRelative(ResourceLookup.GetString(522507015), Environment.SpecialFolder.ProgramFiles, ResourceLookup.GetString(522507015), parentNode);
+        AddFolder(ResourceLookup.GetString(522507037), Environment.SpecialFolder.System, parentNode);
+        AddFolder(ResourceLookup.GetString(522509548), Environment.SpecialFolder.LocalApplicationData, parentNode);
+    }
+
+    public FolderItem AddFolder(string nodeTitle, Environment.SpecialFolder folderPath)
+    {
+        return AddFolder(nodeTitle, folderPath, null);
+    }
+
+    public FolderItem AddFolder(string nodeTitle, Environment.SpecialFolder folderPath, FolderItem parentNode)
+    {
+        try
+        {
+            string text = string.Empty;
+            FolderItem folderItem = new FolderItem(formInstance.RetriveIDValue(), parentNode);
+            folderItem.Name = nodeTitle;
+            text = GetSpecialFolderPath(folderPath);
+            if (!Directory.Exists(text))
+            {
+                return null;
+            }
+            folderItem.Path = text;
+            if (parentNode != null)
+            {
+                folderItem.SetParentNode(parentNode);
+            }
+            formInstance.folderRegistryList.Add(folderItem);
+            if (parentNode != null && parentNode.Kind == ShellFolderKinds.FolderKind.SYSTEM_FOLDERS)
+            {
+                systemFolderRootRef.Add(folderItem);
+            }
+            return folderItem;
+        }
+        catch
+        {
+            return null;
+        }
+    }
+
+    public FolderItem AddFolderRelative(string nodeTitle, string path)
+    {
+        return AddFolderRelative(nodeTitle, Environment.SpecialFolder.Personal, path, null);
+    }
+
+    private FolderItem AddFolderRelative(string nodeTitle, string path, FolderItem parentNode)
+    {
+        return AddFolderRelative(nodeTitle, Environment.SpecialFolder.Personal, path, parentNode);
+    }
+
+    private FolderItem AddFolderRelative(string nodeTitle, Environment.SpecialFolder folderPath, string otherPath, FolderItem parentNode)
+    {
+        string mainPath;
+        int num;
+        string text;
+        FolderItem result;
+        try
+        {
+            mainPath = GetSpecialFolderPath(folderPath);
+            if (mainPath.EndsWith(Path.DirectorySeparatorChar.ToString()))
+            {
+                mainPath = mainPath.Substring(0, mainPath.Length - 1);
+            }
+            num = mainPath.LastIndexOf(Path.DirectorySeparatorChar);
+            text = mainPath.Substring(0, num);
+            result = AddFolderRelative(nodeTitle, text, otherPath, parentNode);
+        }
+        catch
+        {
+            result = null;
+        }
+        return result;
+    }
+
+    private FolderItem AddFolderRelative(string nodeTitle, string categoryPath, string otherPath, FolderItem parentNode)
+    {
+        try
+        {
+            if (categoryPath.EndsWith(ResourceLookup.GetString(522509505)))
+            {
+                categoryPath += ResourceLookup.GetString(522507349);
+            }
+            string text = Path.Combine(categoryPath, otherPath);
+            if (!Directory.Exists(text))
+            {
+                return null;
+            }
+            FolderItem folderItem = new FolderItem(formInstance.RetriveIDValue());
+            folderItem.Name = nodeTitle;
+            folderItem.Path = text;
+            if (parentNode != null)
+            {
+                folderItem.SetParentNode(parentNode);
+            }
+            formInstance.folderRegistryList.Add(folderItem);
+            if (parentNode != null && parentNode.Kind == ShellFolderKinds.FolderKind.SYSTEM_FOLDERS)
+            {
+                systemFolderRootRef.Add(folderItem);
+            }
+            return folderItem;
+        }
+        catch
+        {
+            return null;
+        }
+    }
+
+    public FolderItem AddSeparator(FolderItem parent)
+    {
+        try
+        {
+            FolderItem folderItem = new FolderItem(formInstance.RetriveIDValue(), ShellFolderKinds.FolderKind.SEPARATOR, parent);
+            formInstance.folderRegistryList.Add(folderItem);
+            return folderItem;
+        }
+        catch
+        {
+            return null;
+        }
+    }
+
+    public static string GetSpecialFolderPath(Environment.SpecialFolder folderPath)
+    {
+        try
+        {
+            return Environment.GetFolderPath(folderPath);
+        }
+        catch
+        {
+            return string.Empty;
+        }
+    }
+
+    public static string GetPersonalSubfolderPath(string otherPath)
+    {
+        try
+        {
+            return GetSiblingFolderPath(Environment.SpecialFolder.Personal, otherPath);
+        }
+        catch
+        {
+            return string.Empty;
+        }
+    }
+
+    public static string GetSiblingFolderPath(Environment.SpecialFolder folderPath, string otherPath)
+    {
+        try
+        {
+            string path = Environment.GetFolderPath(folderPath);
+            string directoryName = Path.GetDirectoryName(path);
+            return Path.Combine(directoryName, otherPath);
+        }
+        catch
+        {
+            return string.Empty;
+        }
+    }
+}
