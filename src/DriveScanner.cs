@@ -118,7 +118,7 @@ public sealed class DriveScanner
             FolderItem computerEntry = new FolderItem(state.GetNextId(), parent);
             computerEntry.Name = ResourceLookup.GetString(522511159);
             computerEntry.Path = FolderBuilder.GetSpecialFolderPath(Environment.SpecialFolder.MyComputer);
-            computerEntry.SetParent(parent);
+            computerEntry.SetParentNode(parent);
             state.Items.Add(computerEntry);
             state.GetFolderBuilder().AddSeparator(parent);
 
@@ -128,6 +128,7 @@ public sealed class DriveScanner
 
                 FolderItem entry = new FolderItem(state.GetNextId(), parent);
                 entry.Path = drive;
+                string label = string.Empty;
 
                 // Paths starting with either prefix get no DriveInfo and no label lookup, only the
                 // plain path name.
@@ -140,7 +141,6 @@ public sealed class DriveScanner
                 {
                     entry.Drive = new DriveInfo(entry.Path);
 
-                    string label = string.Empty;
                     // Reading the label can throw for a drive that is not ready. The name then
                     // falls back to the format without a label.
                     try
@@ -161,7 +161,7 @@ public sealed class DriveScanner
                 }
 
                 state.Items.Add(entry);
-                snapshots.Add(new DriveSnapshot(entry.Path));
+                snapshots.Add(new DriveSnapshot(entry.Path, label, 0, entry.Drive != null));
             }
         }
         catch

@@ -2,6 +2,7 @@ using System;
 using System.CodeDom.Compiler;
 using System.Collections.Generic;
 using System.Diagnostics;
+using System.Drawing;
 using System.Globalization;
 using System.IO;
 using System.Resources;
@@ -130,6 +131,19 @@ public sealed partial class FolderItem
     {
         SetParentNode(parentNode);
     }
+
+    /// <summary>
+    /// Sets the entry's parent as the constructor does; ParentId follows only a parent that is not
+    /// null.
+    /// </summary>
+    public void SetParentNode(FolderItem parentNode)
+    {
+        this.parentNode = parentNode;
+        if (parentNode != null)
+        {
+            ParentId = parentNode.Id;
+        }
+    }
 }
 [GeneratedCode("System.Resources.Tools.StronglyTypedResourceBuilder", "2.0.0.0")]
 [DebuggerNonUserCode]
@@ -141,6 +155,14 @@ internal sealed class StringResources
 
     internal StringResources()
     {
+    }
+
+    /// <summary>
+    /// The options dialog's note icon; its art is missing, so this is a blank 16x16 image.
+    /// </summary>
+    internal static Image GetNoteImage()
+    {
+        return new Bitmap(16, 16);
     }
 }
 public sealed class FolderCollector
@@ -244,7 +266,7 @@ public sealed class FolderBuilder
         try
         {
             string text = string.Empty;
-            FolderItem folderItem = new FolderItem(formInstance.RetriveIDValue(), parentNode);
+            FolderItem folderItem = new FolderItem(formInstance.GetNextId(), parentNode);
             folderItem.Name = nodeTitle;
             text = GetSpecialFolderPath(folderPath);
             if (!Directory.Exists(text))
@@ -256,7 +278,7 @@ public sealed class FolderBuilder
             {
                 folderItem.SetParentNode(parentNode);
             }
-            formInstance.folderRegistryList.Add(folderItem);
+            formInstance.Items.Add(folderItem);
             if (parentNode != null && parentNode.Kind == ShellFolderKinds.FolderKind.SYSTEM_FOLDERS)
             {
                 systemFolderRootRef.Add(folderItem);
@@ -316,14 +338,14 @@ public sealed class FolderBuilder
             {
                 return null;
             }
-            FolderItem folderItem = new FolderItem(formInstance.RetriveIDValue());
+            FolderItem folderItem = new FolderItem(formInstance.GetNextId());
             folderItem.Name = nodeTitle;
             folderItem.Path = text;
             if (parentNode != null)
             {
                 folderItem.SetParentNode(parentNode);
             }
-            formInstance.folderRegistryList.Add(folderItem);
+            formInstance.Items.Add(folderItem);
             if (parentNode != null && parentNode.Kind == ShellFolderKinds.FolderKind.SYSTEM_FOLDERS)
             {
                 systemFolderRootRef.Add(folderItem);
@@ -340,8 +362,8 @@ public sealed class FolderBuilder
     {
         try
         {
-            FolderItem folderItem = new FolderItem(formInstance.RetriveIDValue(), ShellFolderKinds.FolderKind.SEPARATOR, parent);
-            formInstance.folderRegistryList.Add(folderItem);
+            FolderItem folderItem = new FolderItem(formInstance.GetNextId(), ShellFolderKinds.FolderKind.SEPARATOR, parent);
+            formInstance.Items.Add(folderItem);
             return folderItem;
         }
         catch

@@ -191,7 +191,7 @@ public sealed class FolderScanner
                     entry = new FolderItem(state.GetNextId(), parent);
                     entry.Name = ResourceLookup.GetString(522507883);
                     entry.Path = FolderBuilder.GetPersonalSubfolderPath(ResourceLookup.GetString(522507883));
-                    entry.SetParent(parent);
+                    entry.SetParentNode(parent);
                     state.Items.Add(entry);
                     state.GetFolderBuilder().AddSeparator(parent);
                     break;
@@ -199,7 +199,7 @@ public sealed class FolderScanner
                     entry = new FolderItem(state.GetNextId(), parent);
                     entry.Name = ResourceLookup.GetString(522511127);
                     entry.Path = FolderBuilder.GetSpecialFolderPath(Environment.SpecialFolder.Personal);
-                    entry.SetParent(parent);
+                    entry.SetParentNode(parent);
                     state.Items.Add(entry);
                     state.GetFolderBuilder().AddSeparator(parent);
                     break;
@@ -207,7 +207,7 @@ public sealed class FolderScanner
                     entry = new FolderItem(state.GetNextId(), parent);
                     entry.Name = ResourceLookup.GetString(522511109);
                     entry.Path = FolderBuilder.GetSpecialFolderPath(Environment.SpecialFolder.DesktopDirectory);
-                    entry.SetParent(parent);
+                    entry.SetParentNode(parent);
                     state.Items.Add(entry);
                     state.GetFolderBuilder().AddSeparator(parent);
                     break;
@@ -222,7 +222,7 @@ public sealed class FolderScanner
                 entry = new FolderItem(state.GetNextId(), parent);
                 entry.Name = name;
                 entry.Path = item.Path;
-                entry.SetParent(parent);
+                entry.SetParentNode(parent);
                 state.Items.Add(entry);
 
                 if (parent != null)
@@ -256,7 +256,7 @@ public sealed class FolderScanner
                 emptyEntry = new FolderItem(state.GetNextId(), parent);
                 emptyEntry.Name = ResourceLookup.GetString(522507847);
                 emptyEntry.Path = String.Empty;
-                emptyEntry.SetParent(parent);
+                emptyEntry.SetParentNode(parent);
                 state.Items.Add(emptyEntry);
 
                 if (parent != null)

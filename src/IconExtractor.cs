@@ -66,4 +66,29 @@ public sealed partial class IconExtractor
         }
         RemoveDuplicateIcons();
     }
+
+    /// <summary>
+    /// Drops from each icon list every entry whose source, the same file and index, an earlier
+    /// entry of that list already has.
+    /// </summary>
+    public void RemoveDuplicateIcons()
+    {
+        RemoveDuplicateIcons(iconList);
+        RemoveDuplicateIcons(iconList32bpp);
+    }
+
+    private static void RemoveDuplicateIcons(List<IconEntry> entries)
+    {
+        for (int i = entries.Count - 1; i > 0; i--)
+        {
+            for (int j = 0; j < i; j++)
+            {
+                if (entries[j].Source.IsSameAs(entries[i].Source))
+                {
+                    entries.RemoveAt(i);
+                    break;
+                }
+            }
+        }
+    }
 }

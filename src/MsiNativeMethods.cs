@@ -41,4 +41,34 @@ internal sealed class MsiNativeMethods
     public MsiNativeMethods()
     {
     }
+
+    /// <summary>
+    /// Returns the path that an advertised (Windows Installer) shortcut leads to when its component
+    /// is installed locally or runs from source; null otherwise, and where the lookup fails, so
+    /// that the caller can read the shortcut another way.
+    /// </summary>
+    public static string GetShortcutTarget(string file)
+    {
+        try
+        {
+            StringBuilder productCode = new StringBuilder(39);
+            StringBuilder featureId = new StringBuilder(39);
+            StringBuilder componentCode = new StringBuilder(39);
+            if (MsiGetShortcutTarget(file, productCode, featureId, componentCode) != 0)
+            {
+                return null;
+            }
+            int pathSize = 1024;
+            StringBuilder path = new StringBuilder(pathSize);
+            InstallState state = MsiGetComponentPath(productCode.ToString(), componentCode.ToString(), path, ref pathSize);
+            if (state == InstallState.Local || state == InstallState.Source)
+            {
+                return path.ToString();
+            }
+        }
+        catch
+        {
+        }
+        return null;
+    }
 }

@@ -27,9 +27,9 @@ public sealed class OptionsForm : Form
     /// can tell a reset from a plain OK.
     /// </summary>
     private bool confirmed;
-    private AppController controller;
+    private AppState controller;
 
-    public OptionsForm(AppController controller)
+    public OptionsForm(AppState controller)
     {
         InitializeComponent();
         this.controller = controller;

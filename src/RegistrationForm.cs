@@ -35,13 +35,13 @@ public sealed class RegistrationForm : Form
     private System.Windows.Forms.ToolTip toolTip;
     private System.Windows.Forms.Button btnUpdate;
 
-    private AppController Downloader = null;
+    private AppState Downloader = null;
 
     #endregion
 
     #region Constructor
 
-    public RegistrationForm(AppController Downloader)
+    public RegistrationForm(AppState Downloader)
     {
         InitializeComponent();
         this.Downloader = Downloader;
