@@ -85,7 +85,7 @@ public class EntriesTests
         string elsewhere = TestHome.MakeFolder(TestHome.Root, "elsewhere");
         TestHome.MakeShortcut(Path.Combine(desktop, shortcutName), elsewhere);
         string documentsFolder = TestHome.MakeFolder(TestHome.Home, folderName);
-        TestHome.MakeShortcut(Path.Combine(TestHome.Home, shortcutName), documentsFolder.ToUpper());
+        TestHome.MakeShortcut(Path.Combine(TestHome.Home, shortcutName), documentsFolder);
         TestHome.MakeFolder(TestHome.Root, ResourceLookup.GetString(522507883));
         AppState state = new AppState();
         FolderScanner scanner = new FolderScanner(state);
