@@ -50,14 +50,15 @@ public class AboutTests
 
     private static void EnterTheRequestIdAsKey(Form dialog)
     {
+        string requestId = new AppState().GetLicense().LicenseKey;
         foreach (Control control in dialog.Controls)
         {
             if (control is TextBox)
             {
-                control.Text = new AppState().GetLicense().LicenseKey;
+                control.Text = requestId;
             }
         }
-        Assert.Equal(new AppState().GetLicense().LicenseKey, ((KeyEntryDialog)dialog).GetKey());
+        Assert.Equal(requestId, ((KeyEntryDialog)dialog).GetKey());
         Private.Field<Button>(Private.Field<WindowControls.ucDialogResult>(dialog, "ucResult"), "btnOK").PerformClick();
     }
 

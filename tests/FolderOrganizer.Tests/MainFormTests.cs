@@ -7,8 +7,13 @@ using Xunit;
 /// </summary>
 public class MainFormTests
 {
+    /// <summary>
+    /// Opens the window in a HOME that holds a Pictures folder, so the first root has an entry.
+    /// </summary>
     private static MainForm OpenMainForm(AppState state, string targetIndex)
     {
+        TestHome.Reset();
+        TestHome.MakeFolder(TestHome.Home, "Pictures");
         MainForm form = new MainForm(state, targetIndex);
         form.Show();
         return form;
@@ -23,8 +28,6 @@ public class MainFormTests
     [Fact]
     public void TheTreeHoldsTheFiveKindRootsWithTheEntriesTheirBuildersMade()
     {
-        TestHome.Reset();
-        TestHome.MakeFolder(TestHome.Home, "Pictures");
         AppState state = new AppState();
         MainForm form = OpenMainForm(state, null);
         TreeView tree = Private.Field<TreeView>(form, "treeController");
@@ -53,8 +56,6 @@ public class MainFormTests
     [Fact]
     public void TheListAndTheEnableStatesFollowTheSelectedNode()
     {
-        TestHome.Reset();
-        TestHome.MakeFolder(TestHome.Home, "Pictures");
         MainForm form = OpenMainForm(new AppState(), null);
         TreeView tree = Private.Field<TreeView>(form, "treeController");
         ListView list = Private.Field<ListView>(form, "listController");
@@ -101,8 +102,6 @@ public class MainFormTests
     [Fact]
     public void ViewCommandsSetTheListsView()
     {
-        TestHome.Reset();
-        TestHome.MakeFolder(TestHome.Home, "Pictures");
         MainForm form = OpenMainForm(new AppState(), null);
         ListView list = Private.Field<ListView>(form, "listController");
 

@@ -68,12 +68,7 @@ internal static class Private
 
     public static void Call(object owner, string name, params object[] args)
     {
-        Type type = owner.GetType();
-        while (type.GetMethod(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.DeclaredOnly) == null)
-        {
-            type = type.BaseType;
-        }
-        type.GetMethod(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.DeclaredOnly).Invoke(owner, args);
+        owner.GetType().GetMethod(name, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(owner, args);
     }
 
     public static void PressKey(Form form, Keys key)
