@@ -165,7 +165,7 @@ public sealed class RegistrationForm : Form
         this.btnUpdate.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
         this.toolTip.SetToolTip(this.btnUpdate, "Update your license information");
         this.btnUpdate.UseVisualStyleBackColor = true;
-        this.btnUpdate.Click += new System.EventHandler(this.btnCopyActivation_Click);
+        this.btnUpdate.Click += new System.EventHandler(this.btnUpdateLicense_Click);
         // 
         // btnCopy
         // 
@@ -177,7 +177,7 @@ public sealed class RegistrationForm : Form
         this.btnCopy.TabIndex = 0;
         this.btnCopy.Text = "Copy Activation";
         this.btnCopy.UseVisualStyleBackColor = true;
-        this.btnCopy.Click += new System.EventHandler(this.btnOpenPage_Click);
+        this.btnCopy.Click += new System.EventHandler(this.btnCopyActivation_Click);
         // 
         // btnReset
         // 
@@ -190,7 +190,7 @@ public sealed class RegistrationForm : Form
         this.btnReset.Text = "Reset License";
         this.btnReset.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
         this.btnReset.UseVisualStyleBackColor = true;
-        this.btnReset.Click += new System.EventHandler(this.btnUpdateLicense_Click);
+        this.btnReset.Click += new System.EventHandler(this.btnOpenPage_Click);
         // 
         // lblRegisteredTo
         // 

@@ -70,11 +70,34 @@ public class AboutTests
         form.Show();
 
         new DialogAnswer("KeyEntryDialog", new DialogAnswer.Answer(EnterTheRequestIdAsKey));
-        Private.Field<Button>(form, "btnReset").PerformClick();
+        Private.Field<Button>(form, "btnUpdate").PerformClick();
 
         Assert.True(state.GetLicense().UnlicensedVersion);
         Assert.Equal(string.Empty, state.GetLicense().BoundLicenseKey);
         Assert.EndsWith(" - Trial Expired", form.Text);
+        form.Dispose();
+    }
+
+    private string messageTitle;
+
+    private void RememberTitleAndAnswerOK(Form dialog)
+    {
+        messageTitle = dialog.Text;
+        dialog.DialogResult = DialogResult.OK;
+    }
+
+    [Fact]
+    public void CopyActivationPutsTheRequestIdOnTheClipboardAndSaysSo()
+    {
+        AppState state = new AppState();
+        RegistrationForm form = OpenAboutBox(state, 20);
+        form.Show();
+
+        new DialogAnswer("MessageBoxForm", new DialogAnswer.Answer(RememberTitleAndAnswerOK));
+        Private.Field<Button>(form, "btnCopy").PerformClick();
+
+        Assert.Equal("Copied", messageTitle);
+        Assert.Equal(state.GetLicense().LicenseKey, Clipboard.GetText());
         form.Dispose();
     }
 
