@@ -144,13 +144,19 @@ public sealed class FolderScanner
             for (int i = 0; i < files.Length; i++)
             {
                 // The native lookup is tried first, and the WSH shortcut object is used only when
-                // it returns null or empty.
+                // it returns null or empty. A shortcut that the WSH object cannot read is skipped.
                 string target = MsiNativeMethods.GetShortcutTarget(files[i]);
                 IWshRuntimeLibrary.IWshShortcut shortcut;
                 if (target == null || target == String.Empty)
                 {
-                    shortcut = (IWshRuntimeLibrary.IWshShortcut)shell.CreateShortcut(files[i]);
-                    target = shortcut.TargetPath;
+                    try
+                    {
+                        shortcut = (IWshRuntimeLibrary.IWshShortcut)shell.CreateShortcut(files[i]);
+                        target = shortcut.TargetPath;
+                    }
+                    catch
+                    {
+                    }
                 }
 
                 // Shortcuts to files or to missing targets fail this check and are skipped. A null

@@ -99,8 +99,8 @@ public sealed class ItemListForm : Form
         Form_Resize();
 
         Screen scrn = Screen.FromControl(this);
-        this.Left = (int)scrn.WorkingArea.Width - (int)this.Width;
-        this.Top = (int)scrn.WorkingArea.Height - (int)this.Height;
+        this.Left = (int)scrn.WorkingArea.Right - (int)this.Width;
+        this.Top = (int)scrn.WorkingArea.Bottom - (int)this.Height;
     }
 
     private void Form_Resize(Object sender, EventArgs e)

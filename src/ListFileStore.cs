@@ -26,13 +26,13 @@ public sealed class ListFileStore
 
     #region Methods
 
-    // Write the items to a file in the program folder
+    // Write the items to a file in the program folder, a line an item: its name, a tab, its path
     public bool SaveItems()
     {
         string txtSource = String.Empty;
         foreach (FolderItem hmData in Downloader.GetFolderList().GetItems())
         {
-            txtSource += String.Format("{0}{1}", hmData.Name, hmData.Path);
+            txtSource += String.Format("{0}\t{1}{2}", hmData.Name, hmData.Path, Environment.NewLine);
         }
 
         string sFilePath = Application.StartupPath;
@@ -46,13 +46,13 @@ public sealed class ListFileStore
         return true;
     }
 
-    // Write the history to a file in the program folder
+    // Write the history to a file in the program folder, a line an item: its name, a tab, its path
     public bool SaveHistory()
     {
         string txtSource = String.Empty;
         foreach (FolderItem hmData in Downloader.GetFolderList().GetHistory())
         {
-            txtSource += String.Format("{0}{1}", hmData.Name, hmData.Path);
+            txtSource += String.Format("{0}\t{1}{2}", hmData.Name, hmData.Path, Environment.NewLine);
         }
 
         string sFilePath = Application.StartupPath;

@@ -122,8 +122,8 @@ public class AboutTests
         ItemListForm form = new ItemListForm();
         form.Show();
         Rectangle workingArea = Screen.FromControl(form).WorkingArea;
-        Assert.Equal(workingArea.Width - form.Width, form.Left);
-        Assert.Equal(workingArea.Height - form.Height, form.Top);
+        Assert.Equal(workingArea.Right - form.Width, form.Left);
+        Assert.Equal(workingArea.Bottom - form.Height, form.Top);
 
         form.Size = new Size(400, 300);
 

@@ -143,8 +143,8 @@ public class EntriesTests
         Assert.True(store.SaveItems());
         Assert.True(store.SaveHistory());
 
-        Assert.Equal("first/onesecond/two", store.LoadItems().Trim());
-        Assert.Equal("third/three", store.LoadHistory().Trim());
+        Assert.Equal("first\t/one" + Environment.NewLine + "second\t/two", store.LoadItems().Trim());
+        Assert.Equal("third\t/three", store.LoadHistory().Trim());
         File.Delete(itemsFile);
     }
 
