@@ -166,7 +166,7 @@ public sealed partial class MainForm : Form
 
     private ToolStripSeparator menuItemSep07;
 
-    private AppState mainFormInstance;
+    private AppState state;
 
     private bool bManualSelectSettings;
 
@@ -178,11 +178,11 @@ public sealed partial class MainForm : Form
     /// Builds the controls first, then fills the tree before the list, then sets enabled states and
     /// applies language strings.
     /// </summary>
-    public MainForm(AppState mainFormInstance, string targetIndex)
+    public MainForm(AppState appState, string targetIndex)
     {
         // Must run first, since every later step touches controls created here.
         InitializeComponent();
-        this.mainFormInstance = mainFormInstance;
+        state = appState;
         this.targetIndex = targetIndex;
         // The tree is filled before the explorer list, so the list can be built from tree data
         // that already exists.
@@ -215,15 +215,15 @@ public sealed partial class MainForm : Form
     /// </summary>
     private void PopulateDirectoryTree()
     {
-        FolderBuilder folderBuilder = mainFormInstance.GetFolderBuilder();
+        FolderBuilder folderBuilder = state.GetFolderBuilder();
         folderBuilder.SetCurrentFolder(AddRootEntry(ShellFolderKinds.FolderKind.SYSTEM_FOLDERS));
         folderBuilder.BuildDefaultFolders();
 
-        DriveScanner driveScanner = new DriveScanner(mainFormInstance);
+        DriveScanner driveScanner = new DriveScanner(state);
         driveScanner.SetRootEntry(AddRootEntry(ShellFolderKinds.FolderKind.DRIVES));
         driveScanner.Refresh();
 
-        FolderScanner folderScanner = new FolderScanner(mainFormInstance);
+        FolderScanner folderScanner = new FolderScanner(state);
         folderScanner.SetSelectedEntry(AddRootEntry(ShellFolderKinds.FolderKind.DESKTOP_FOLDERS));
         folderScanner.ScanDesktop();
         folderScanner.SetSelectedEntry(AddRootEntry(ShellFolderKinds.FolderKind.MY_DOCUMENTS_FOLDERS));
@@ -235,7 +235,7 @@ public sealed partial class MainForm : Form
         // comes.
         Dictionary<int, TreeNode> nodes = new Dictionary<int, TreeNode>();
         treeController.BeginUpdate();
-        foreach (FolderItem entry in mainFormInstance.Items)
+        foreach (FolderItem entry in state.Items)
         {
             if (entry.Kind == ShellFolderKinds.FolderKind.SEPARATOR)
             {
@@ -259,8 +259,8 @@ public sealed partial class MainForm : Form
 
     private FolderItem AddRootEntry(ShellFolderKinds.FolderKind kind)
     {
-        FolderItem root = new FolderItem(mainFormInstance.GetNextId(), kind);
-        mainFormInstance.Items.Add(root);
+        FolderItem root = new FolderItem(state.GetNextId(), kind);
+        state.Items.Add(root);
         return root;
     }
 
@@ -411,29 +411,29 @@ public sealed partial class MainForm : Form
     /// </summary>
     private void menuItemOptions_Click(object sender, EventArgs e)
     {
-        OptionsForm optionsForm = new OptionsForm(mainFormInstance);
+        OptionsForm optionsForm = new OptionsForm(state);
         optionsForm.SetShowMenuChecked(mainMenuStrip.Visible);
         optionsForm.SetShowToolbarChecked(toolStrip.Visible);
         optionsForm.SetShowStatusChecked(statusStripInfo.Visible);
-        optionsForm.SetEnableOptionChecked(mainFormInstance.EnableOption);
-        optionsForm.SetExpertModeChecked(mainFormInstance.ExpertMode);
-        optionsForm.SetConfirmExitChecked(mainFormInstance.ConfirmExit);
+        optionsForm.SetEnableOptionChecked(state.EnableOption);
+        optionsForm.SetExpertModeChecked(state.ExpertMode);
+        optionsForm.SetConfirmExitChecked(state.ConfirmExit);
         if (optionsForm.ShowDialog(this) == DialogResult.OK)
         {
             bool reset = optionsForm.WasConfirmed();
             mainMenuStrip.Visible = reset || optionsForm.IsShowMenuChecked();
             toolStrip.Visible = reset || optionsForm.IsShowToolbarChecked();
             statusStripInfo.Visible = reset || optionsForm.IsShowStatusChecked();
-            mainFormInstance.EnableOption = reset || optionsForm.IsEnableOptionChecked();
-            mainFormInstance.ExpertMode = !reset && optionsForm.IsExpertModeChecked();
-            mainFormInstance.ConfirmExit = !reset && optionsForm.IsConfirmExitChecked();
+            state.EnableOption = reset || optionsForm.IsEnableOptionChecked();
+            state.ExpertMode = !reset && optionsForm.IsExpertModeChecked();
+            state.ConfirmExit = !reset && optionsForm.IsConfirmExitChecked();
         }
         optionsForm.Dispose();
     }
 
     private void menuItemAbout_Click(object sender, EventArgs e)
     {
-        RegistrationForm registrationForm = new RegistrationForm(mainFormInstance);
+        RegistrationForm registrationForm = new RegistrationForm(state);
         registrationForm.ShowDialog(this);
         registrationForm.Dispose();
     }
@@ -446,7 +446,7 @@ public sealed partial class MainForm : Form
     /// <summary>With confirm exit on, closing asks first; No keeps the window open.</summary>
     private void MainForm_FormClosing(object sender, FormClosingEventArgs e)
     {
-        if (mainFormInstance.ConfirmExit && MessageBox.Show(string.Format("Exit {0}?", Application.ProductName), Application.ProductName, MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.No)
+        if (state.ConfirmExit && MessageBox.Show(string.Format("Exit {0}?", Application.ProductName), Application.ProductName, MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.No)
         {
             e.Cancel = true;
         }

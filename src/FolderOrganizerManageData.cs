@@ -167,7 +167,7 @@ internal sealed class StringResources
 }
 public sealed class FolderCollector
 {
-    private AppState formInstance;
+    private AppState state;
 
     private WshShellClass wshRegMgr;
 
@@ -191,22 +191,22 @@ public sealed class FolderCollector
 
     private List<FolderItem> settingsRoot = new List<FolderItem>();
 
-    public FolderCollector(AppState formInstance)
+    public FolderCollector(AppState appState)
     {
-        this.formInstance = formInstance;
+        state = appState;
     }
 }
 public sealed class FolderBuilder
 {
-    private AppState formInstance;
+    private AppState state;
 
     private FolderItem parentNode;
 
     private List<FolderItem> systemFolderRootRef = new List<FolderItem>();
 
-    public FolderBuilder(AppState formInstance)
+    public FolderBuilder(AppState appState)
     {
-        this.formInstance = formInstance;
+        state = appState;
     }
 
     public FolderItem GetCurrentFolder()
@@ -266,7 +266,7 @@ public sealed class FolderBuilder
         try
         {
             string text = string.Empty;
-            FolderItem folderItem = new FolderItem(formInstance.GetNextId(), parentNode);
+            FolderItem folderItem = new FolderItem(state.GetNextId(), parentNode);
             folderItem.Name = nodeTitle;
             text = GetSpecialFolderPath(folderPath);
             if (!Directory.Exists(text))
@@ -278,7 +278,7 @@ public sealed class FolderBuilder
             {
                 folderItem.SetParentNode(parentNode);
             }
-            formInstance.Items.Add(folderItem);
+            state.Items.Add(folderItem);
             if (parentNode != null && parentNode.Kind == ShellFolderKinds.FolderKind.SYSTEM_FOLDERS)
             {
                 systemFolderRootRef.Add(folderItem);
@@ -338,14 +338,14 @@ public sealed class FolderBuilder
             {
                 return null;
             }
-            FolderItem folderItem = new FolderItem(formInstance.GetNextId());
+            FolderItem folderItem = new FolderItem(state.GetNextId());
             folderItem.Name = nodeTitle;
             folderItem.Path = text;
             if (parentNode != null)
             {
                 folderItem.SetParentNode(parentNode);
             }
-            formInstance.Items.Add(folderItem);
+            state.Items.Add(folderItem);
             if (parentNode != null && parentNode.Kind == ShellFolderKinds.FolderKind.SYSTEM_FOLDERS)
             {
                 systemFolderRootRef.Add(folderItem);
@@ -362,8 +362,8 @@ public sealed class FolderBuilder
     {
         try
         {
-            FolderItem folderItem = new FolderItem(formInstance.GetNextId(), ShellFolderKinds.FolderKind.SEPARATOR, parent);
-            formInstance.Items.Add(folderItem);
+            FolderItem folderItem = new FolderItem(state.GetNextId(), ShellFolderKinds.FolderKind.SEPARATOR, parent);
+            state.Items.Add(folderItem);
             return folderItem;
         }
         catch

@@ -32,7 +32,7 @@ public sealed partial class IconExtractor
         }
     }
 
-    private AppState formInstance;
+    private AppState state;
 
     private bool availableStaleIconRefresh;
 
@@ -55,9 +55,9 @@ public sealed partial class IconExtractor
 
     private List<IconEntry> iconList32bpp = new List<IconEntry>();
 
-    public IconExtractor(AppState formInstance)
+    public IconExtractor(AppState appState)
     {
-        this.formInstance = formInstance;
+        state = appState;
         // Stale icon refresh stays off when the development directory lies inside a monitored
         // path.
         if (!SessionCheck.IsDevDirInsideMonitoredPath())

@@ -11,15 +11,15 @@ public sealed class ListFileStore
     #region Class Variables
 
     // Handle to the application state
-    private AppState Downloader = null;
+    private AppState state = null;
 
     #endregion
 
     #region Constructor
 
-    public ListFileStore(AppState Downloader)
+    public ListFileStore(AppState appState)
     {
-        this.Downloader = Downloader;
+        state = appState;
     }
 
     #endregion
@@ -30,7 +30,7 @@ public sealed class ListFileStore
     public bool SaveItems()
     {
         string txtSource = String.Empty;
-        foreach (FolderItem hmData in Downloader.GetFolderList().GetItems())
+        foreach (FolderItem hmData in state.GetFolderList().GetItems())
         {
             txtSource += String.Format("{0}\t{1}{2}", hmData.Name, hmData.Path, Environment.NewLine);
         }
@@ -50,7 +50,7 @@ public sealed class ListFileStore
     public bool SaveHistory()
     {
         string txtSource = String.Empty;
-        foreach (FolderItem hmData in Downloader.GetFolderList().GetHistory())
+        foreach (FolderItem hmData in state.GetFolderList().GetHistory())
         {
             txtSource += String.Format("{0}\t{1}{2}", hmData.Name, hmData.Path, Environment.NewLine);
         }

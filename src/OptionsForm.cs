@@ -27,12 +27,12 @@ public sealed class OptionsForm : Form
     /// can tell a reset from a plain OK.
     /// </summary>
     private bool confirmed;
-    private AppState controller;
+    private AppState state;
 
-    public OptionsForm(AppState controller)
+    public OptionsForm(AppState appState)
     {
         InitializeComponent();
-        this.controller = controller;
+        state = appState;
         if (!SessionCheck.IsSupported())
         {
             launchButton.Enabled = false;
