@@ -40,9 +40,9 @@ public sealed partial class FolderItem
 
     public int IconIndex = -1;
 
-    public FolderItem(int generalIndex)
+    public FolderItem(int id)
     {
-        Id = generalIndex;
+        Id = id;
         ParentId = -1;
         Mode = ShellFolderKinds.DisplayMode.Default;
         parentNode = null;
@@ -51,7 +51,7 @@ public sealed partial class FolderItem
         Flags = 0;
     }
 
-    public FolderItem(int generalIndex, FolderItem parentNode) : this(generalIndex)
+    public FolderItem(int id, FolderItem parentNode) : this(id)
     {
         this.parentNode = parentNode;
         if (parentNode != null)
@@ -60,14 +60,14 @@ public sealed partial class FolderItem
         }
     }
 
-    public FolderItem(int generalIndex, string nodeTitle, string targetPath) : this(generalIndex)
+    public FolderItem(int id, string nodeTitle, string targetPath) : this(id)
     {
         Kind = ShellFolderKinds.FolderKind.SHORTCUT;
         Name = nodeTitle;
         Path = targetPath;
     }
 
-    public FolderItem(int generalIndex, string nodeTitle, string targetPath, int iconIndex) : this(generalIndex)
+    public FolderItem(int id, string nodeTitle, string targetPath, int iconIndex) : this(id)
     {
         Kind = ShellFolderKinds.FolderKind.SHORTCUT;
         Name = nodeTitle;
@@ -75,12 +75,12 @@ public sealed partial class FolderItem
         IconIndex = iconIndex;
     }
 
-    public FolderItem(int generalIndex, ShellFolderKinds.FolderKind nodeType, ShellFolderKinds.ItemOption itemOption) : this(generalIndex, nodeType)
+    public FolderItem(int id, ShellFolderKinds.FolderKind nodeType, ShellFolderKinds.ItemOption itemOption) : this(id, nodeType)
     {
         Flags = (int)itemOption;
     }
 
-    public FolderItem(int generalIndex, ShellFolderKinds.FolderKind nodeType) : this(generalIndex)
+    public FolderItem(int id, ShellFolderKinds.FolderKind nodeType) : this(id)
     {
         Kind = nodeType;
         switch (Kind)
@@ -127,7 +127,7 @@ public sealed partial class FolderItem
         }
     }
 
-    public FolderItem(int generalIndex, ShellFolderKinds.FolderKind nodeType, FolderItem parentNode) : this(generalIndex, nodeType)
+    public FolderItem(int id, ShellFolderKinds.FolderKind nodeType, FolderItem parentNode) : this(id, nodeType)
     {
         SetParentNode(parentNode);
     }
@@ -169,7 +169,7 @@ public sealed class FolderCollector
 {
     private AppState state;
 
-    private WshShellClass wshRegMgr;
+    private WshShellClass shell;
 
     private ShellWindows sw;
 
@@ -256,19 +256,19 @@ public sealed class FolderBuilder
         AddFolder(ResourceLookup.GetString(522509548), Environment.SpecialFolder.LocalApplicationData, parentNode);
     }
 
-    public FolderItem AddFolder(string nodeTitle, Environment.SpecialFolder folderPath)
+    public FolderItem AddFolder(string nodeTitle, Environment.SpecialFolder specialFolder)
     {
-        return AddFolder(nodeTitle, folderPath, null);
+        return AddFolder(nodeTitle, specialFolder, null);
     }
 
-    public FolderItem AddFolder(string nodeTitle, Environment.SpecialFolder folderPath, FolderItem parentNode)
+    public FolderItem AddFolder(string nodeTitle, Environment.SpecialFolder specialFolder, FolderItem parentNode)
     {
         try
         {
             string text = string.Empty;
             FolderItem folderItem = new FolderItem(state.GetNextId(), parentNode);
             folderItem.Name = nodeTitle;
-            text = GetSpecialFolderPath(folderPath);
+            text = GetSpecialFolderPath(specialFolder);
             if (!Directory.Exists(text))
             {
                 return null;
@@ -301,7 +301,7 @@ public sealed class FolderBuilder
         return AddFolderRelative(nodeTitle, Environment.SpecialFolder.Personal, path, parentNode);
     }
 
-    private FolderItem AddFolderRelative(string nodeTitle, Environment.SpecialFolder folderPath, string otherPath, FolderItem parentNode)
+    private FolderItem AddFolderRelative(string nodeTitle, Environment.SpecialFolder specialFolder, string otherPath, FolderItem parentNode)
     {
         string mainPath;
         int num;
@@ -309,7 +309,7 @@ public sealed class FolderBuilder
         FolderItem result;
         try
         {
-            mainPath = GetSpecialFolderPath(folderPath);
+            mainPath = GetSpecialFolderPath(specialFolder);
             if (mainPath.EndsWith(Path.DirectorySeparatorChar.ToString()))
             {
                 mainPath = mainPath.Substring(0, mainPath.Length - 1);
@@ -372,11 +372,11 @@ public sealed class FolderBuilder
         }
     }
 
-    public static string GetSpecialFolderPath(Environment.SpecialFolder folderPath)
+    public static string GetSpecialFolderPath(Environment.SpecialFolder specialFolder)
     {
         try
         {
-            return Environment.GetFolderPath(folderPath);
+            return Environment.GetFolderPath(specialFolder);
         }
         catch
         {
@@ -396,11 +396,11 @@ public sealed class FolderBuilder
         }
     }
 
-    public static string GetSiblingFolderPath(Environment.SpecialFolder folderPath, string otherPath)
+    public static string GetSiblingFolderPath(Environment.SpecialFolder specialFolder, string otherPath)
     {
         try
         {
-            string path = Environment.GetFolderPath(folderPath);
+            string path = Environment.GetFolderPath(specialFolder);
             string directoryName = Path.GetDirectoryName(path);
             return Path.Combine(directoryName, otherPath);
         }

@@ -19,15 +19,15 @@ public sealed partial class IconExtractor
 
         public Image Image;
 
-        public IconEntry(IconSource mmData, IntPtr oldIconHandle)
+        public IconEntry(IconSource source, IntPtr oldIconHandle)
         {
-            Source = mmData;
+            Source = source;
             Handle = oldIconHandle;
         }
 
-        public IconEntry(IconSource mmData, Image newIconImage)
+        public IconEntry(IconSource source, Image newIconImage)
         {
-            Source = mmData;
+            Source = source;
             Image = newIconImage;
         }
     }

@@ -30,9 +30,9 @@ public sealed class ListFileStore
     public bool SaveItems()
     {
         string txtSource = String.Empty;
-        foreach (FolderItem hmData in state.GetFolderList().GetItems())
+        foreach (FolderItem item in state.GetFolderList().GetItems())
         {
-            txtSource += String.Format("{0}\t{1}{2}", hmData.Name, hmData.Path, Environment.NewLine);
+            txtSource += String.Format("{0}\t{1}{2}", item.Name, item.Path, Environment.NewLine);
         }
 
         string sFilePath = Application.StartupPath;
@@ -50,9 +50,9 @@ public sealed class ListFileStore
     public bool SaveHistory()
     {
         string txtSource = String.Empty;
-        foreach (FolderItem hmData in state.GetFolderList().GetHistory())
+        foreach (FolderItem item in state.GetFolderList().GetHistory())
         {
-            txtSource += String.Format("{0}\t{1}{2}", hmData.Name, hmData.Path, Environment.NewLine);
+            txtSource += String.Format("{0}\t{1}{2}", item.Name, item.Path, Environment.NewLine);
         }
 
         string sFilePath = Application.StartupPath;
