@@ -82,8 +82,7 @@ public sealed class DriveScanner
     {
         try
         {
-            DriveInfo[] drives = DriveInfo.GetDrives();
-            return drives;
+            return DriveInfo.GetDrives();
         }
         catch
         {

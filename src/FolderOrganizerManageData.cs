@@ -265,15 +265,14 @@ public sealed class FolderBuilder
     {
         try
         {
-            string text = string.Empty;
             FolderItem folderItem = new FolderItem(state.GetNextId(), parentNode);
             folderItem.Name = nodeTitle;
-            text = GetSpecialFolderPath(specialFolder);
-            if (!Directory.Exists(text))
+            string path = GetSpecialFolderPath(specialFolder);
+            if (!Directory.Exists(path))
             {
                 return null;
             }
-            folderItem.Path = text;
+            folderItem.Path = path;
             if (parentNode != null)
             {
                 folderItem.SetParentNode(parentNode);
@@ -303,26 +302,20 @@ public sealed class FolderBuilder
 
     private FolderItem AddFolderRelative(string nodeTitle, Environment.SpecialFolder specialFolder, string otherPath, FolderItem parentNode)
     {
-        string mainPath;
-        int num;
-        string text;
-        FolderItem result;
         try
         {
-            mainPath = GetSpecialFolderPath(specialFolder);
+            string mainPath = GetSpecialFolderPath(specialFolder);
             if (mainPath.EndsWith(Path.DirectorySeparatorChar.ToString()))
             {
                 mainPath = mainPath.Substring(0, mainPath.Length - 1);
             }
-            num = mainPath.LastIndexOf(Path.DirectorySeparatorChar);
-            text = mainPath.Substring(0, num);
-            result = AddFolderRelative(nodeTitle, text, otherPath, parentNode);
+            int lastSeparator = mainPath.LastIndexOf(Path.DirectorySeparatorChar);
+            return AddFolderRelative(nodeTitle, mainPath.Substring(0, lastSeparator), otherPath, parentNode);
         }
         catch
         {
-            result = null;
+            return null;
         }
-        return result;
     }
 
     private FolderItem AddFolderRelative(string nodeTitle, string categoryPath, string otherPath, FolderItem parentNode)
@@ -333,14 +326,14 @@ public sealed class FolderBuilder
             {
                 categoryPath += ResourceLookup.GetString(522507349);
             }
-            string text = Path.Combine(categoryPath, otherPath);
-            if (!Directory.Exists(text))
+            string path = Path.Combine(categoryPath, otherPath);
+            if (!Directory.Exists(path))
             {
                 return null;
             }
             FolderItem folderItem = new FolderItem(state.GetNextId());
             folderItem.Name = nodeTitle;
-            folderItem.Path = text;
+            folderItem.Path = path;
             if (parentNode != null)
             {
                 folderItem.SetParentNode(parentNode);

@@ -185,7 +185,6 @@ public sealed class FolderScanner
             items.Sort(CompareByName);
 
             // process directories
-            string name;
             FolderItem entry;
             FolderItem emptyEntry;
 
@@ -221,12 +220,9 @@ public sealed class FolderScanner
 
             foreach (SortableItem item in items)
             {
-                name = item.Name;                    
-                // Only the displayed name is formatted; Path keeps the path as found.
-                name = AppState.FormatName(name);
-
                 entry = new FolderItem(state.GetNextId(), parent);
-                entry.Name = name;
+                // Only the displayed name is formatted; Path keeps the path as found.
+                entry.Name = AppState.FormatName(item.Name);
                 entry.Path = item.Path;
                 entry.SetParentNode(parent);
                 state.Items.Add(entry);

@@ -99,8 +99,8 @@ public sealed class ItemListForm : Form
         Form_Resize();
 
         Screen scrn = Screen.FromControl(this);
-        this.Left = (int)scrn.WorkingArea.Right - (int)this.Width;
-        this.Top = (int)scrn.WorkingArea.Bottom - (int)this.Height;
+        this.Left = scrn.WorkingArea.Right - this.Width;
+        this.Top = scrn.WorkingArea.Bottom - this.Height;
     }
 
     private void Form_Resize(Object sender, EventArgs e)
